@@ -618,6 +618,16 @@ public class RaycastMain : MonoBehaviour
     }
     IEnumerator itemDrop()
     {
+        //들고있는 오브젝트 제자리로
+        if (pickObject != null)
+        {
+            pickObject.SetActive(true);
+            cameraObject.SetActive(false);
+            object_string = null;
+            pickObject = null;
+            cameraObject = null;
+            object_check = false;
+        }
         yield return null;
 
     }

@@ -1,0 +1,19 @@
+// Stand-in for Unity's UnityEngine.Color.
+namespace UnityEngine
+{
+    public struct Color
+    {
+        public float r, g, b, a;
+
+        public Color(float r, float g, float b, float a = 1f)
+        {
+            this.r = r;
+            this.g = g;
+            this.b = b;
+            this.a = a;
+        }
+
+        public static Color green => new Color(0, 1, 0);
+        public static Color red => new Color(1, 0, 0);
+    }
+}
