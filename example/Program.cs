@@ -48,6 +48,7 @@ public static class Program
             foreach (Component component in ob.GetComponents<Component>())
             {
                 text += ", " + component.GetType().Name + (component is Behaviour behaviour ? " " + OnOff(behaviour.enabled) : "");
+                if (component is Image image) text += " alpha " + image.color.a;
             }
             return text;
         }
