@@ -600,10 +600,10 @@ public class RaycastMain : MonoBehaviour
                     yield return new WaitForSeconds(3f);
 
 
-                Fade_main.floor_check1 = false;
-                                                            Fade_main.floor_check2 = false;
-                                                                            Fade_main.floor_check3 = false;
-                                                                                 
+                    Fade_main.floor_check1 = false;
+                    Fade_main.floor_check2 = false;
+                    Fade_main.floor_check3 = false;
+
                     Fade_ob.GetComponent<Fade_main>().FadeOutLast();
                 }
             }
