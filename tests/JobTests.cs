@@ -1,4 +1,4 @@
-// shared/jobs.md 의 일마다 짧은 테스트: 시작 프로그램처럼 씬을 불러와 명령으로 플레이한다
+// 게임의 일마다 짧은 테스트: 시작 프로그램처럼 씬을 불러와 명령으로 플레이한다
 using System.Linq;
 using UnityEngine;
 using UnityEngine.AI;
